@@ -26,6 +26,20 @@ namespace Prinovik.ImageDisplay.Filters {
 
 		protected abstract void Setup(ViewerArgs args, Image image, T dialog);
 
+		protected override void View(ViewerArgs args, Image[] data)
+		{
+			if (dialog == null)
+			{
+				dialog = new T();
+				handler = RemoveDialog;
+				dialog.FormClosed += handler;
+				dialog.Load += OnLoaded;
+			}
+			Setup(args, data[0], dialog);
+			if (((DialogViewerArgs)args).IsModal)
+				dialog.ShowDialog();
+		}
+
 		public override void Complete(Exception error)
 		{
 			base.Complete(error);
