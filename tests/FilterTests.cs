@@ -105,7 +105,7 @@ namespace Prinovik.Tests
             viewer.Complete(null);
             var first = Assert.Single(Application.OpenForms.OfType<ImageForm>());
             Assert.True(first.Visible);
-            Assert.Same(image, first.Controls.OfType<PictureBox>().Single().Image);
+            Assert.Same(image, first.BackgroundImage);
 
             first.Close();
             viewer.Execute(new DialogViewerArgs(), new Image[] { image });

@@ -7,17 +7,15 @@ namespace Prinovik.ImageDisplay.Forms {
 	/// </summary>
 	class ImageForm : Form
 	{
-		readonly PictureBox pictureBox = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom };
-
 		public ImageForm()
 		{
 			Text = "Image";
-			Controls.Add(pictureBox);
+			BackgroundImageLayout = ImageLayout.Zoom;
 		}
 
 		public void Setup(Image image)
 		{
-			pictureBox.Image = image;
+			BackgroundImage = image;
 			ClientSize = image.Size;
 		}
 	}
