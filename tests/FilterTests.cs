@@ -70,6 +70,10 @@ namespace Prinovik.Tests
 
             Assert.Equal(image.Size, read.Size);
             Assert.Equal(image.GetPixel(3, 2), read.GetPixel(3, 2));
+
+            var bmpPath = Path.ChangeExtension(path, ".bmp");
+            new ImageFileWriter().Execute(new ImageFileWriterArgs { FileName = bmpPath }, new Image[] { image });
+            Assert.Equal(ImageFormat.Bmp, Image.FromFile(bmpPath).RawFormat);
         }
 
         [Fact]

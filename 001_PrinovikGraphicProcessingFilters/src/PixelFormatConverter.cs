@@ -27,10 +27,11 @@ namespace Prinovik.GraphicProcessing.Filters
             var bitmap = new Bitmap(image.Width, image.Height, args.Format);
             using (var g = Graphics.FromImage(bitmap))
             {
-                // Drawing onto a new bitmap of the requested format performs the conversion.
+                // Drawing onto a new bitmap of the requested format performs the conversion; the
+                // rectangle keeps the pixel size whatever the image's resolution.
                 // Graphics.FromImage throws for indexed target formats, so those cannot be used
                 // here.
-                g.DrawImage(image, Point.Empty);
+                g.DrawImage(image, new Rectangle(Point.Empty, image.Size));
             }
             return bitmap;
         }

@@ -1,5 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
 using Prinovik.ImageAnalyzer.Data;
 using Prinovik.ImageAnalyzer.Data.Stencils;
 
@@ -29,9 +32,15 @@ namespace Prinovik.ImageStorage.Filters {
         /// <param name="args">The arguments of the filter to be processed.</param>
         /// <param name="image">The image to be processed.</param>
         void Write(ImageFileWriterArgs args, Image image) {
-            // This Save overload picks the format from the image's raw format, not the file
-            // extension, falling back to PNG when none applies.
-            image.Save(args.FileName);
+            // The encoder that lists the file's extension writes it; for any other extension this
+            // Save overload picks the format from the image's raw format, falling back to PNG.
+            string pattern = ("*" + Path.GetExtension(args.FileName)).ToUpperInvariant();
+            ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().FirstOrDefault(c => c.FilenameExtension.Split(';').Contains(pattern));
+            if (codec == null) {
+                image.Save(args.FileName);
+            } else {
+                image.Save(args.FileName, codec, null);
+            }
         }
     }
 }
