@@ -10,8 +10,7 @@ namespace Prinovik.GraphicProcessing.Filters
     {
         protected override Image[] Process(FilterArgs args, Image[] data)
         {
-            var output = this.Process((Bitmap)data[0]);
-            return new Image[] { output };
+            return new Image[] { this.Process((Bitmap)data[0]) };
         }
 
         private Bitmap Process(Bitmap bitmap)

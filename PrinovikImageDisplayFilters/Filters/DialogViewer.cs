@@ -15,9 +15,8 @@ namespace Prinovik.ImageDisplay.Filters {
 	{
 
 		static T dialog = null;
-		static FormClosedEventHandler handler;
 
-		static void RemoveDialog(object d, FormClosedEventArgs e)
+		static void RemoveDialog(object sender, FormClosedEventArgs e)
 		{
 			// Clears the shared window when it closes, so a later run creates a new one instead of
 			// reusing a disposed form.
@@ -31,8 +30,7 @@ namespace Prinovik.ImageDisplay.Filters {
 			if (dialog == null)
 			{
 				dialog = new T();
-				handler = RemoveDialog;
-				dialog.FormClosed += handler;
+				dialog.FormClosed += RemoveDialog;
 				dialog.Load += OnLoaded;
 			}
 			Setup(args, data[0], dialog);
@@ -56,7 +54,7 @@ namespace Prinovik.ImageDisplay.Filters {
 			
 		}
 
-		void OnLoaded(object d, EventArgs e)
+		void OnLoaded(object sender, EventArgs e)
 		{
 			ReportProgress(50);
 
